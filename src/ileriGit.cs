@@ -37,6 +37,9 @@ public class ileriGit : MonoBehaviour
     {
         solStop = GameObject.Find("solStop");
         sagStop = GameObject.Find("sagStop");
+        // The brake pad is held: hold the brake and keep the brake lights on.
+        if (frenUpdateGirsinMi)
+            frenAktifEt();
     }
 
 

@@ -7,8 +7,8 @@ public class terrainCarpisma : MonoBehaviour
 	private CarControl carControl;
 	public virtual void Start ()
 	{
-		// pauseMenu is looked up on the object named "MAIN".
-		pauseScript = (pauseMenu)GameObject.Find("MAIN").GetComponent(typeof(pauseMenu));
+		// pauseMenu is looked up on the object named "GlobalControl", as sayac does.
+		pauseScript = (pauseMenu)GameObject.Find("GlobalControl").GetComponent(typeof(pauseMenu));
 		carControl = (CarControl)GetComponent(typeof(CarControl));
 	}
 
