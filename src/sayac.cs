@@ -104,8 +104,10 @@ public class sayac : MonoBehaviour
 
         if (goSonuc < 0.001f)
         {
-            // Seconds are not zero-padded here: bc = 65.37 shows "1:5.37".
-            textGeriyeSayimPro.text = dakika + ":" + saniyeFloat.ToString("F2");
+            // Seconds are not zero-padded here: bc = 65.37 shows "1:5.37". While paused the m:ss
+            // form above stays.
+            if (PauseMenu.paused == false)
+                textGeriyeSayimPro.text = dakika + ":" + saniyeFloat.ToString("F2");
             text321GoPro.text = "<color=green>G O !</color>"; //isaretlerin icine <color=blue>1x</color>
 
 
