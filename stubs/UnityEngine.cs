@@ -284,7 +284,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        private static readonly HashSet<string> down = new HashSet<string>(), next = new HashSet<string>();
+        internal static readonly HashSet<string> down = new HashSet<string>(), next = new HashSet<string>();
         public static Touch[] touches = new Touch[0];
 
         public static bool GetKeyDown(string name) { return down.Contains(name); }
@@ -321,7 +321,7 @@ namespace UnityEngine
         public static Matrix4x4 matrix;
         // What OnGUI drew in the last frame, for the host to show.
         public static readonly List<string> drawn = new List<string>();
-        private static readonly List<string> clicks = new List<string>();
+        internal static readonly List<string> clicks = new List<string>();
 
         // Host: the button with this label returns true in the next frame that draws it.
         public static void Click(string label) { clicks.Add(label); }
@@ -445,6 +445,8 @@ namespace UnityEngine
             Time.fixedDeltaTime = 0.02f;
             AudioListener.pause = false;
             Input.touches = new Touch[0];
+            Input.next.Clear();
+            GUI.clicks.Clear();
             GUI.Reset();
             Application.LoadLevel(first);
             Load();
