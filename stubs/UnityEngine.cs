@@ -473,8 +473,10 @@ namespace UnityEngine
                     b.started = true;
                     Call(b, "Start");
                 }
-            // As many fixed steps as fit in the scaled time that has passed.
-            for (fixedTime += Time.deltaTime; fixedTime >= Time.fixedDeltaTime; fixedTime -= Time.fixedDeltaTime)
+            // As many fixed steps as fit in the scaled time that has passed; a step is taken as at
+            // least 0.1 ms, which bounds the steps of one frame.
+            float fixedStep = Math.Max(Time.fixedDeltaTime, 0.0001f);
+            for (fixedTime += Time.deltaTime; fixedTime >= fixedStep; fixedTime -= fixedStep)
                 Each(all, "FixedUpdate");
             Each(all, "Update");
             foreach (Routine r in routines.ToList())
