@@ -25,7 +25,7 @@ public static class Scenes
         }
         if (index == 1)
         {
-            ControlScript garage = Car(new GameObject("Garage"));
+            ControlScript garage = Controller(new GameObject("Garage"));
             garage.title = new GameObject("Title");
             foreach (string panel in new[] { "maplar", "Credits", "Score", "SignUp", "LoadingImg" })
                 new GameObject(panel).SetActive(false);
@@ -45,7 +45,7 @@ public static class Scenes
             return;
         }
         GameObject global = new GameObject("GlobalControl");
-        Car(global);
+        Controller(global);
         pauseMenu pause = global.AddComponent<pauseMenu>();
         pause.pausePanel = new GameObject("PausePanel");
         pause.GameOverPanel = new GameObject("GameOverPanel");
@@ -71,7 +71,7 @@ public static class Scenes
     }
 
     // The ControlScript of the garage and of each level, with its car prefabs, camera and HUD.
-    private static ControlScript Car(GameObject holder)
+    private static ControlScript Controller(GameObject holder)
     {
         ControlScript control = holder.AddComponent<ControlScript>();
         control.vehicles = new GameObject[cars.Length];
