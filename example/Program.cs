@@ -83,17 +83,22 @@ public static class Program
     // Found even when inactive, as an inspector reference is.
     private static GameObject Named(string name)
     {
-        GameObject found = Engine.scene.FirstOrDefault(g => g.name == name);
+        GameObject found = AnyNamed(name);
         if (!found)
             Console.WriteLine("no object " + name);
         return found;
+    }
+
+    private static GameObject AnyNamed(string name)
+    {
+        return Engine.scene.FirstOrDefault(g => g.name == name);
     }
 
     private static object Argument(string word)
     {
         if (int.TryParse(word, out int number))
             return number;
-        GameObject found = Engine.scene.FirstOrDefault(g => g.name == word);
+        GameObject found = AnyNamed(word);
         return found ? found : (object)word;
     }
 
@@ -117,10 +122,11 @@ public static class Program
         string description = g.name;
         if (g.tag == "car")
             description += " at " + g.transform.position;
-        if (g.renderer && !g.renderer.enabled)
+        Renderer renderer = g.renderer;
+        if (renderer && !renderer.enabled)
             description += " (not drawn)";
-        else if (g.renderer && g.renderer.material.GetTextureOffset("_MainTex").x != 0)
-            description += " (texture offset " + g.renderer.material.GetTextureOffset("_MainTex") + ")";
+        else if (renderer && renderer.material.GetTextureOffset("_MainTex").x != 0)
+            description += " (texture offset " + renderer.material.GetTextureOffset("_MainTex") + ")";
         return description;
     }
 }

@@ -284,7 +284,8 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static readonly HashSet<string> down = new HashSet<string>(), next = new HashSet<string>();
+        private static readonly HashSet<string> down = new HashSet<string>();
+        internal static readonly HashSet<string> next = new HashSet<string>();
         public static Touch[] touches = new Touch[0];
 
         public static bool GetKeyDown(string name) { return down.Contains(name); }
