@@ -204,7 +204,7 @@ public class ControlScript  : MonoBehaviour
 	private GameObject particleSil ;
 	
 	public virtual void  Start (){
-        float infin = float.PositiveInfinity;
+        int infin = int.MaxValue;
         // Static fields keep their values across scene loads, so these are reset on every Start.
         ileriGit.deger = 0;
         ileriGit.frenBasildiMi = false;
@@ -456,6 +456,7 @@ public class ControlScript  : MonoBehaviour
                 
 
                 newVehicle = (GameObject)Instantiate(vehicle, spawnPointSet, Quaternion.LookRotation(spawnRotation, Vector3.up));
+        yeniAraciAyarla();
 
         // Removes every active object named "particleparent" after the swap.
         particSil();
@@ -487,8 +488,42 @@ public class ControlScript  : MonoBehaviour
         vehicle = vehicles[vehicleIndex];
 
         newVehicle = (GameObject)Instantiate(vehicle, spawnPointSet, Quaternion.LookRotation(spawnRotation, Vector3.up));
+        yeniAraciAyarla();
 
         particSil();
+    }
+
+    /// <summary>
+    /// Gives a swapped-in car the chosen shift and boost options, and points the camera and HUD at it,
+    /// as the first spawn in OnGUI does.
+    /// </summary>
+    private void yeniAraciAyarla()
+    {
+        newVehicleScript = (VehicleParent)newVehicle.GetComponent(typeof(VehicleParent));
+        newVehicleScript.autoShift = automaticShift;
+        newVehicleScript.boostType = boostType;
+        if (setBoostPower)
+        {
+            if (boostType == 2)
+            {
+                newVehicleScript.boostBurnRate = Mathf.Max(5, newVehicleScript.boostBurnRate);
+                newVehicleScript.boostPower = Mathf.Max(0.8f, newVehicleScript.boostPower);
+            }
+            if (boostType == 3)
+                newVehicleScript.boostBurnRate = Mathf.Max(3, newVehicleScript.boostBurnRate);
+            if (boostType == 4)
+            {
+                newVehicleScript.boostBurnRate = Mathf.Max(3, newVehicleScript.boostBurnRate);
+                newVehicleScript.boostPower = Mathf.Max(2, newVehicleScript.boostPower);
+            }
+        }
+        camScript.target = newVehicle.transform;
+        camScript.Start();
+        if (hud && !noHud)
+        {
+            hudScript.target = newVehicle.transform;
+            hudScript.Start();
+        }
     }
 
     public virtual void mapSahnesiGetir( GameObject mapObj)

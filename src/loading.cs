@@ -37,9 +37,9 @@ public class loading : MonoBehaviour
 
     public virtual void Update()
     {
-        // Centres a 200 px box, e.g. (1920 - 200) / 2 = 860.
-        loadingX = (ekranGenisligiX - 200) / 2;
-        loadingY = (ekranGenisligiY - 200) / 2;
+        // Centres the quarter-screen box that OnGUI draws, e.g. (1920 - 480) / 2 = 720.
+        loadingX = (ekranGenisligiX - ekranGenisligiX / 4) / 2;
+        loadingY = (ekranGenisligiY - ekranGenisligiY / 4) / 2;
 
         // The indicator is visible only while a level is loading.
         if (Application.isLoadingLevel)

@@ -66,9 +66,10 @@ public class MenuTests
     }
 
     [Fact]
-    public void NextAndPreviousCarSwapTheCarAndWrapBetweenSevenAndZero()
+    public void NextAndPreviousCarSwapTheCarWrapBetweenSevenAndZeroAndKeepOptionsCameraAndHud()
     {
         Start(1);
+        GUI.Click("Auto Shift : On");
         Wait(0.04f);
         ControlScript garage = Get<ControlScript>("Garage");
         (string method, int saved, string car)[] steps =
@@ -82,6 +83,9 @@ public class MenuTests
             Engine.Frame();
             Assert.Equal(step.saved, PlayerPrefs.GetInt("arabaSayisi"));
             Assert.Equal(step.car, Car.name);
+            Assert.False(((VehicleParent)Car.GetComponent(typeof(VehicleParent))).autoShift);
+            Assert.Same(Car.transform, ControlScript.camScript.target);
+            Assert.Same(Car.transform, Get<HUDScript>("HUD").target);
         }
         Assert.DoesNotContain(Engine.scene, g => g.name == "particleparent");
     }
@@ -228,10 +232,10 @@ public class MenuTests
     {
         Start(1);
         Engine.Frame();
-        Assert.DoesNotContain("texture (540,260 320x180)", GUI.drawn);
+        Assert.DoesNotContain("texture (480,270 320x180)", GUI.drawn);
         Named("Garage").SendMessage("yarisaBasla", Named("LoadingImg"));
         Engine.Frame();
-        Assert.Contains("texture (540,260 320x180)", GUI.drawn);
+        Assert.Contains("texture (480,270 320x180)", GUI.drawn);
         Assert.Contains("texture (20,40 60x20)", GUI.drawn);
         Assert.Equal(-1, Screen.sleepTimeout);
     }
