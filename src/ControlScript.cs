@@ -204,7 +204,6 @@ public class ControlScript  : MonoBehaviour
 	private GameObject particleSil ;
 	
 	public virtual void  Start (){
-        int infin = int.MaxValue;
         // Static fields keep their values across scene loads, so these are reset on every Start.
         ileriGit.deger = 0;
         ileriGit.frenBasildiMi = false;
@@ -256,7 +255,7 @@ public class ControlScript  : MonoBehaviour
 		if (hud)
 			hudScript = (HUDScript)hud.GetComponent(typeof(HUDScript));
 		
-		Application.targetFrameRate = (int)infin;
+		Application.targetFrameRate = int.MaxValue;
 		}
 		
 	public virtual void  Update (){

@@ -7,10 +7,8 @@ public class F : MonoBehaviour
     /// Screen fraction to pixels: (0.5, 0.25) on 800x600 is (400, 150).
     /// </summary>
     public static Vector2 NormalViewPos(Vector2 pos)
-	{Vector2 vector2;
-		
-		vector2 = default(Vector2);
-		vector2 = new Vector2(pos.x * Screen.width, pos.y * Screen.height);
-		return vector2;}
+	{
+		return new Vector2(pos.x * Screen.width, pos.y * Screen.height);
+	}
 
 }

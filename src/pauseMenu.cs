@@ -156,12 +156,12 @@ public class pauseMenu : MonoBehaviour
         }
     }
 
-    void levelKaydet(object levelNumarasi)
+    void levelKaydet(int levelNumarasi)
     {
-        // levelNumarasi must be an int within leveller's length. Saving 3 writes "level3" = 100,
+        // levelNumarasi must lie within leveller's length. Saving 3 writes "level3" = 100,
         // which levelKilitKontrolEt treats as unlocked.
-        leveller[((int)(levelNumarasi))] = 100;
-        PlayerPrefs.SetInt("level" + (levelNumarasi), leveller[((int)(levelNumarasi))]);
+        leveller[levelNumarasi] = 100;
+        PlayerPrefs.SetInt("level" + levelNumarasi, leveller[levelNumarasi]);
 
         print (	"level  " + levelNumarasi + "   kayıt edildi");
 
