@@ -362,7 +362,7 @@ public class ControlScript  : MonoBehaviour
 			if (GUI.Button(new Rect(F.NormalViewPos(new Vector2(0.02f, 0.5f)).x, F.NormalViewPos(new Vector2(0.02f, 0.5f)).y, F.NormalViewPos(new Vector2(0.15f, 0.04f)).x, F.NormalViewPos(new Vector2(0.15f, 0.05f)).y), (!automaticShift)? "Auto Shift : Off" : "Auto Shift : On"))
 				automaticShift = !automaticShift;
 			
-			if (GUI.Button(new Rect(F.NormalViewPos(new Vector2(0.02f, 0.6f)).x, F.NormalViewPos(new Vector2(0.02f, 0.6f)).y, F.NormalViewPos(new Vector2(0.15f, 0.04f)).x, F.NormalViewPos(new Vector2(0.15f, 0.05f)).y), (("Boost Type: ")+(boostType))))
+			if (GUI.Button(new Rect(F.NormalViewPos(new Vector2(0.02f, 0.6f)).x, F.NormalViewPos(new Vector2(0.02f, 0.6f)).y, F.NormalViewPos(new Vector2(0.15f, 0.04f)).x, F.NormalViewPos(new Vector2(0.15f, 0.05f)).y), "Boost Type: " + boostType))
 				boostType = (boostType >= 4)? 0 : (boostType + 1);
 			
 			if (GUI.Button(new Rect(F.NormalViewPos(new Vector2(0.02f, 0.7f)).x, F.NormalViewPos(new Vector2(0.02f, 0.7f)).y, F.NormalViewPos(new Vector2(0.15f, 0.04f)).x, F.NormalViewPos(new Vector2(0.15f, 0.05f)).y), (QualitySettings.GetQualityLevel() != 0)? "Quality: High" : "Quality: Low"))

@@ -15,9 +15,9 @@ public class levelKilitKontrolEt : MonoBehaviour
         for (int i = 2; i < levelSayisi; i++)
         {
 
-            if (PlayerPrefs.GetInt("level" + (i)) > 5)
+            if (PlayerPrefs.GetInt("level" + i) > 5)
             {
-                GameObject.Find("kilitImg" + (i)).SetActive(false);
+                GameObject.Find("kilitImg" + i).SetActive(false);
             }
         }
 	}

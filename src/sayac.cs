@@ -71,8 +71,8 @@ public class sayac : MonoBehaviour
             bc = Baslangic - Time.timeSinceLevelLoad;
 
             
-            dakika = ((int)(bc / 60));
-            saniye = ((int)(bc % 60));
+            dakika = (int)(bc / 60);
+            saniye = (int)(bc % 60);
             saniyeFloat = bc % 60;
             // This equals 3 - timeSinceLevelLoad and counts 3, 2, 1. At 0.4 s it is 2.6, which
             // shows as "3".
@@ -89,8 +89,8 @@ public class sayac : MonoBehaviour
             // While paused, the timer text is redrawn from the last bc in m:ss form.
             kalanZaman = bc;
 
-            dakika = ((int)(kalanZaman / 60));
-            saniye = ((int)(kalanZaman % 60));
+            dakika = (int)(kalanZaman / 60);
+            saniye = (int)(kalanZaman % 60);
             textGeriyeSayimPro.text = dakika + ":" + saniye.ToString("D2"); //D2 yandaki sayi sifir olusturma double tipinde de calisiyormus asagida question da yarim sifir bulmak icin cunku (F2/F1) ondalik seyleri anliyor
         }
            
