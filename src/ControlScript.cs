@@ -631,9 +631,9 @@ public class ControlScript  : MonoBehaviour
         Creditobj.SetActive(false);
     }
 
-    public virtual void siteAc( string @string)
+    public virtual void siteAc( string url)
     {
-        Application.OpenURL(@string);
+        Application.OpenURL(url);
     }
 
 
@@ -677,13 +677,13 @@ public class ControlScript  : MonoBehaviour
         // FindObjectsOfType returns only active objects and scans the whole scene on each call.
         GameObject[] gameobj = (GameObject[])FindObjectsOfType(typeof(GameObject));
 
-        foreach (GameObject ua in gameobj)
+        foreach (GameObject obj in gameobj)
         {
 
             // Matches the exact name, so renamed copies or copies with "(Clone)" appended are not
             // removed.
-            if (ua.name == "particleparent")
-                Destroy(ua.gameObject);
+            if (obj.name == "particleparent")
+                Destroy(obj);
 
 
         }
