@@ -22,8 +22,7 @@ public class loading1 : MonoBehaviour
 	{
         ekranGenisligiX = Screen.width; //Get the Screen's width
         ekranGenisligiY = Screen.height; //Get the Screen's height
-        // -1 is the never-sleep timeout, so the screen stays on.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         if(loading)
         loading = false;

@@ -366,6 +366,11 @@ namespace UnityEngine
         public static bool showCursor = true, lockCursor;
     }
 
+    public static class SleepTimeout
+    {
+        public const int NeverSleep = -1;
+    }
+
     public static class Application
     {
         public static int targetFrameRate;
